@@ -624,7 +624,7 @@ public class MenuManager : MonoBehaviour {
         {
             ValueTo.FillAmountTo(powerimgs[i].gameObject, bikepower[mybike], 1, 0, iTween.EaseType.easeOutExpo);
             // The power fraction is shown as a percentage. For example, 0.3 is shown as 30 %.
-            txt_range[i].text = (bikepower[mybike] * 100).ToString()+" %";
+            txt_range[i].text = (bikepower[mybike] * 100).ToString("0")+" %";
         }
         for (int i = 0; i <= AllbikesSet.Length - 1; i++)
         {

@@ -1,0 +1,4 @@
+public class DontDestoryV
+{
+    public static int currentLevel;
+}
