@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -54,8 +53,7 @@ public static class MenuScene
         m.btnBuy = Obj("Buy");
         m.btnshare = Obj("Share");
         m.btn_raceStart = Add<Button>("Race");
-        m.unlockAllLAndB_Btn = Obj("UnlockAll");
-        m.unlockAllLAndB_Btn.AddComponent<Button>();
+        m.unlockAllLAndB_Btn = Add<Button>("UnlockAll").gameObject;
         m.btns_unlockAllBikes = Many(2, i => Add<Button>("UnlockBikes" + i).gameObject);
         m.btns_unlockAllLvls = Many(2, i => Add<Button>("UnlockLevels" + i).gameObject);
         m.sharePop = Obj("SharePop");
@@ -74,7 +72,6 @@ public static class MenuScene
         m.AllbikesSet = Many(10, i => Obj("Bike" + (i + 1)));
 
         m.locks_lvls = Many(15, i => Obj("Lock" + (i + 1)));
-        Many(15, i => Obj(i.ToString()));
         m.sets = new AllLvels()
         {
             txt_howmanyRacers = Many(15, i => Add<Text>("Racers" + i)),
@@ -85,7 +82,12 @@ public static class MenuScene
             starsinactiv = Many(15, i => new starDisImgs() { imgs = Many(3, k => Add<Image>("GreyStar" + i + k)) })
         };
         m.mapsParent = Obj("Maps");
-        Many(15, i => Obj("Map" + (i + 1)).transform).ToList().ForEach(map => map.SetParent(m.mapsParent.transform));
+        for (int i = 0; i < 15; i++)
+        {
+            // The level buttons are named by level number.
+            Obj(i.ToString());
+            Obj("Map" + (i + 1)).transform.SetParent(m.mapsParent.transform);
+        }
         reward.lvlStarImgs = Many(15, i => new starDisImgs() { imgs = Many(3, k => Add<Image>("Star" + i + k)) });
         reward.txt_reward = Add<Text>("Reward");
 
