@@ -22,10 +22,9 @@ public abstract class SceneTest
         PlayerPrefs.SetInt("soundOnoff", 1);
     }
 
-    protected MenuManager Load(Action<GameData> beforeStart = null)
+    protected void Load(Action<GameData> beforeStart = null)
     {
         menu = MenuScene.Load(() => beforeStart?.Invoke(GameDataHandler.Instance.GameData));
-        return menu;
     }
 
     protected static GameData Data
