@@ -102,8 +102,6 @@ public class MenuManager : MonoBehaviour {
         _inst = this;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		myclr = new Color(255, 255, 255, 255);
-        // The menu object survives scene loads, and _inst points at it for other scripts.
-        DontDestroyOnLoad(this.gameObject);
         UpdateTotalCoinsOnStart();
         checkBikesPurchaseStatuscheck();
         HowmnyLvlsUnlocked(GameDataHandler.Instance.GameData.totLvlsPlayed);

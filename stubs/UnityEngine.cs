@@ -10,8 +10,14 @@ namespace UnityEngine
     {
         public string name;
 
+        /// <summary>
+        /// The objects that a scene load keeps.
+        /// </summary>
+        public static List<Object> keptOnLoad = new List<Object>();
+
         public static void DontDestroyOnLoad(Object target)
         {
+            keptOnLoad.Add(target);
         }
 
         public static implicit operator bool(Object obj)

@@ -111,6 +111,7 @@ public class MenuTests : SceneTest
         Assert.Contains("Load scene " + scene, output.ToString());
         Assert.Equal(3, Data.selectedbike);
         Assert.True(Shows(menu.loadingPage) && !Shows(menu.panelSet));
+        Assert.Empty(UnityEngine.Object.keptOnLoad);
     }
 
     [Fact]
