@@ -31,7 +31,6 @@ public class MenuManager : MonoBehaviour {
 
     public GameObject BikeSeltStarBtn;
     public GameObject mapsParent;
-    private string selectedLvl_v;
 	private Color myclr;
 
     public Text txt_signin;
@@ -542,10 +541,9 @@ public class MenuManager : MonoBehaviour {
     public void SelectLvl (GameObject lvlObject)
 	{
         int highestLvl = GameDataHandler.Instance.GameData.totLvlsPlayed;
-        selectedLvl_v = lvlObject.name;
         // The button's name is parsed as the level number, so every level button must be named
         // with digits only; any other name makes int.Parse throw a FormatException.
-        DontDestoryV.currentLevel = int.Parse(selectedLvl_v);
+        DontDestoryV.currentLevel = int.Parse(lvlObject.name);
         // Only levels below totLvlsPlayed can be opened. With totLvlsPlayed = 3, levels 0, 1 and 2
         // respond and higher ones do nothing.
         if(DontDestoryV.currentLevel < highestLvl)
@@ -582,8 +580,7 @@ public class MenuManager : MonoBehaviour {
             GameDataHandler.Instance.GameData.myGameCoins -= bikesCost[bikenumber];
             GameDataHandler.Instance.GameData.bikes[bikenumber]=1;
 
-            int getthebike = GameDataHandler.Instance.GameData.bikes[bikenumber];
-            Debug.Log(bikenumber + " selected bike is " + getthebike + " bike is unlocked");
+            Debug.Log(bikenumber + " selected bike is " + GameDataHandler.Instance.GameData.bikes[bikenumber] + " bike is unlocked");
 
             SelectedBikeCost(bikenumber);
             GameDataHandler.Instance.GameData.selectedbike = bikenumber;
