@@ -102,7 +102,7 @@ public class MenuManager : MonoBehaviour {
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		myclr = new Color(255, 255, 255, 255);
         UpdateTotalCoinsOnStart();
-        checkBikesPurchaseStatuscheck();
+        checkBikesPurchaseStatus();
         HowmnyLvlsUnlocked(GameDataHandler.Instance.GameData.totLvlsPlayed);
         // The pop-up lists hold level numbers counted one below totLvlsPlayed. The rate pop-up
         // wins when both lists contain the level.
@@ -114,7 +114,7 @@ public class MenuManager : MonoBehaviour {
             shareAndRatePops(1);
         }
         currentbike = GameDataHandler.Instance.GameData.selectedbike;
-        CurrentBikeModer(currentbike);
+        ShowCurrentBike(currentbike);
         this.gameObject.GetComponent<RewardManager>().MenuStarssystem();
 		// On returning from a level, the state left by the finish screen reopens the matching menu
 		// screen.
@@ -346,12 +346,12 @@ public class MenuManager : MonoBehaviour {
                 // The index is clamped, so pressing past either end stays on the first or last
                 // bike instead of wrapping around.
                 currentbike = Mathf.Clamp(currentbike, 0, AllbikesSet.Length-1);
-                CurrentBikeModer(currentbike);
+                ShowCurrentBike(currentbike);
                 break;
 			case "priviousBike":
                 currentbike--;
                 currentbike = Mathf.Clamp(currentbike, 0, AllbikesSet.Length-1);
-                CurrentBikeModer(currentbike);
+                ShowCurrentBike(currentbike);
                 break;
 			case "LoingPage":
                 if (MenuManager.FromToBikeSelectionis == CurrentStateInMenu.quickraceToBikeSelection)
@@ -597,7 +597,7 @@ public class MenuManager : MonoBehaviour {
     {
         GameDataHandler.Instance.GameData.bikes[currentbike] = 1;
         
-        CurrentBikeModer(currentbike);
+        ShowCurrentBike(currentbike);
     }
 
 	/// <summary>
@@ -609,10 +609,10 @@ public class MenuManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Currents the type of the bike modes.
+	/// Shows the current bike: its model, power, price and number.
 	/// </summary>
 	/// <param name="mybike">Mybike.</param>
-	void CurrentBikeModer (int mybike)
+	void ShowCurrentBike (int mybike)
 	{
         mybike = currentbike;
         for (int i = 0; i < powerimgs.Length; i++)
@@ -732,7 +732,7 @@ public class MenuManager : MonoBehaviour {
         unlockAllBikes();
     }
 
-    void checkBikesPurchaseStatuscheck()
+    void checkBikesPurchaseStatus()
     {
         // The flag is set only when every bike is owned, and the method stops at the first locked
         // one. This never clears a flag that is already set.
